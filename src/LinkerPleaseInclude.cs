@@ -6,7 +6,7 @@ using Java.Lang;
 
 namespace PS5Countdown
 {
-// This class is never actually executed, but when Xamarin linking is enabled it does how to ensure types and properties
+// This class is never actually executed, but when Xamarin linking is enabled it ensures types and properties
 // are preserved in the deployed app
 internal static class LinkerPleaseInclude
 {
